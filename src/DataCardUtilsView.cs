@@ -272,12 +272,15 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
 
         private void tabMain_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e)
         {
-            // Tabs are matched by their keys, which are set in InitializeComponent. The Assign tab
-            // has no branch here, so selecting it logs an error and leaves CurrentSelectedTab
-            // unchanged.
+            // Tabs are matched by their keys, which are set in InitializeComponent. An unknown key
+            // logs an error and leaves CurrentSelectedTab unchanged.
             if (tabPageInitialize.Tab.Key == e.Tab.Key)
             {
                 CurrentSelectedTab = DataCardUtilTabs.Initialize;
+            }
+            else if (tabPageAssignCard.Tab.Key == e.Tab.Key)
+            {
+                CurrentSelectedTab = DataCardUtilTabs.AssignCard;
             }
             else if (tabPagePreviewCard.Tab.Key == e.Tab.Key)
             {
@@ -294,6 +297,10 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
             else if (tabPageWritePrescription.Tab.Key == e.Tab.Key)
             {
                 CurrentSelectedTab = DataCardUtilTabs.WritePrescription;
+            }
+            else if (tabPageWriteMessages.Tab.Key == e.Tab.Key)
+            {
+                CurrentSelectedTab = DataCardUtilTabs.WriteMessages;
             }
             else
             {
@@ -1185,6 +1192,9 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
                     case DataCardUtilTabs.Initialize:
                         this.tabPageInitialize.Tab.Visible = true;
                         break;
+                    case DataCardUtilTabs.AssignCard:
+                        this.tabPageAssignCard.Tab.Visible = true;
+                        break;
                     case DataCardUtilTabs.WritePrescription:
                         this.tabPageWritePrescription.Tab.Visible = true;
                         break;
@@ -1228,6 +1238,10 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
                             case DataCardUtilTabs.Initialize:
                                 this.tabMain.SelectedTab = this.tabPageInitialize.Tab;
                                 CurrentSelectedTab = DataCardUtilTabs.Initialize;
+                                break;
+                            case DataCardUtilTabs.AssignCard:
+                                this.tabMain.SelectedTab = this.tabPageAssignCard.Tab;
+                                CurrentSelectedTab = DataCardUtilTabs.AssignCard;
                                 break;
                             case DataCardUtilTabs.WritePrescription:
                                 this.tabMain.SelectedTab = this.tabPageWritePrescription.Tab;

@@ -1,0 +1,13 @@
+namespace Obtedex.EncoreBasic.Infrastructure.DataContainers
+{
+    /// <summary>
+    /// The kinds of therapy report.
+    /// </summary>
+    public enum TherapyReportType
+    {
+        Unknown,
+        Detailed,
+        Summary,
+        Trend
+    }
+}
