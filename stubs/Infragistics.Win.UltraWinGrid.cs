@@ -185,6 +185,8 @@ namespace Infragistics.Win.UltraWinGrid
         public void DataBind()
         {
             binding = true;
+            if (DisplayLayout.Appearance != null)
+                BackgroundColor = DisplayLayout.Appearance.BackColor;
             Rows.Clear();
             PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(dataSource);
             foreach (object item in dataSource)

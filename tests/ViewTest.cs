@@ -43,6 +43,8 @@ public abstract class ViewTest : IDisposable
             Patient(new Guid("33333333-3333-3333-3333-333333333333"), "P-300", "Cy Twin", "DSN-300"),
             Patient(new Guid("44444444-4444-4444-4444-444444444444"), "P-301", "Di Twin", "DSN-300"),
             Patient(Serialless, "P-500", "Ed Serialless", null)).Save(PatientFile);
+        // Lets the readers' watch see the new folder before a test puts cards in.
+        Pump(600);
     }
 
     public void Dispose()
