@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -288,11 +289,23 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesPresenter
         }
 
         /// <summary>
-        /// The reader of the one initialized card; with no card or several, the view's warning and null.
+        /// The reader of the one initialized card; with no card or several, the view's warning and null,
+        /// and with a card that can't be read, the error and null.
         /// </summary>
         private GenericReader FindSingleCard()
         {
-            List<GenericReader> cards = InitializedCards();
+            List<GenericReader> cards;
+            try
+            {
+                cards = InitializedCards();
+            }
+            catch (IOException exception)
+            {
+                Log.LogError("The cards in the readers can't be read.", exception, typeof(DataCardUtilsPresenter));
+                _view.ShowErrorMessage(PresenterResources.Title, exception.Message);
+                return null;
+            }
+
             if (cards.Count != 1)
             {
                 _view.ShowWarningMessage(PresenterResources.Title, cards.Count == 0 ? PresenterResources.NoCard : PresenterResources.LeaveOneCard);

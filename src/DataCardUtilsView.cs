@@ -396,7 +396,7 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
             {
                 this.SetPatientInfoText(this.patientInfoDownload, Resources.DataCardsUtilsView_OPContext_CardBelongsToMultiple, PatientInfoTextMessageType.Error);
             }
-            else
+            else if (!dataCardPatientInfo.CardBelongsToLocalPatient)
             {
                 this.SetPatientInfoText(this.patientInfoDownload, Resources.DataCardsUtilsView_OPContext_CardPatientDoesnotExist, PatientInfoTextMessageType.Error);
             }

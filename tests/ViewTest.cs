@@ -30,6 +30,7 @@ public abstract class ViewTest : IDisposable
 
     protected DataCardUtilsView View;
     protected readonly List<string> DialogTitles = new List<string>();
+    private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer();
 
     protected ViewTest()
     {
@@ -49,6 +50,7 @@ public abstract class ViewTest : IDisposable
 
     public void Dispose()
     {
+        answerer.Dispose();
         if (!View.IsDisposed)
             Click("buttonExit");
     }
@@ -123,19 +125,16 @@ public abstract class ViewTest : IDisposable
     protected void AnswerDialogs(params DialogResult[] answers)
     {
         Queue<DialogResult> queue = new Queue<DialogResult>(answers);
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-        timer.Interval = 100;
-        timer.Tick += delegate
+        answerer.Interval = 100;
+        answerer.Tick += delegate
         {
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
-            if (dialog == null)
+            if (dialog == null || queue.Count == 0)
                 return;
             DialogTitles.Add(dialog.Text);
             dialog.DialogResult = queue.Dequeue();
-            if (queue.Count == 0)
-                timer.Dispose();
         };
-        timer.Start();
+        answerer.Start();
     }
 
     protected static void Pump(int milliseconds)
