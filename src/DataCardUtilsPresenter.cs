@@ -94,7 +94,7 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesPresenter
                 // Last, because it changes the card fields of the info it gets.
                 _view.UpdateAssignCardInformation(info);
             }
-            catch (Exception exception)
+            catch (IOException exception)
             {
                 Log.LogError("The cards in the readers can't be read.", exception, typeof(DataCardUtilsPresenter));
                 ShowInfo(exception.Message, EncoreBasicColor.ErrorForeColor, EncoreBasicColor.ErrorBackColor);

@@ -5,7 +5,6 @@ namespace Obtedex.EncoreBasic.Infrastructure.DataContainers
     /// </summary>
     public enum TherapyReportType
     {
-        Unknown,
         Detailed,
         Summary,
         Trend

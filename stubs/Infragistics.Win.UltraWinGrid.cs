@@ -7,16 +7,16 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
-    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, CellSelect }
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti }
-    public enum ScrollBounds { Default, ScrollToLastItem, ScrollToFill }
-    public enum ScrollStyle { Default, Deferred, Immediate }
-    public enum SelectType { Default, None, Single, Extended }
-    public enum SortIndicator { Default, None, Ascending, Descending, Disabled }
-    public enum ViewStyle { Default, SingleBand, MultiBand }
+    public enum Activation { AllowEdit, NoEdit, Disabled }
+    public enum AllowColMoving { Default, NotAllowed }
+    public enum AllowColSwapping { Default, NotAllowed }
+    public enum CellClickAction { Default, EditAndSelectText }
+    public enum HeaderClickAction { Default, SortMulti }
+    public enum ScrollBounds { Default, ScrollToFill }
+    public enum ScrollStyle { Default, Immediate }
+    public enum SelectType { Default, Single }
+    public enum SortIndicator { Default, Ascending }
+    public enum ViewStyle { Default, SingleBand }
 
     public class GroupByBox
     {

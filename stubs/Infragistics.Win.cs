@@ -4,15 +4,15 @@ using System.Drawing;
 
 namespace Infragistics.Win
 {
-    public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
+    public enum Alpha { Default, Transparent }
     public enum DefaultableBoolean { Default, True, False }
-    public enum GradientAlignment { Default, Element, Client, Container, Form }
-    public enum GradientStyle { Default, None, Vertical, Horizontal }
-    public enum HeaderStyle { Default, Standard, WindowsXPCommand }
-    public enum ImageBackgroundStyle { Default, Centered, Stretched, Tiled }
-    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum UIElementBorderStyle { Default, None, Solid, Dotted, Dashed }
-    public enum UIElementButtonStyle { Default, Flat, Button3D, Borderless }
+    public enum GradientAlignment { Default, Element }
+    public enum GradientStyle { Default, Vertical, Horizontal }
+    public enum HeaderStyle { Default, WindowsXPCommand }
+    public enum ImageBackgroundStyle { Default, Stretched }
+    public enum TextTrimming { Default, EllipsisCharacter }
+    public enum UIElementBorderStyle { Default, Solid, Dotted }
+    public enum UIElementButtonStyle { Default, Flat }
 
     public struct DefaultableInteger
     {

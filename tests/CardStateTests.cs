@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Obtedex.EncoreBasic.DataCardUtilitiesPresenter;
@@ -28,7 +29,7 @@ public class CardStateTests : ViewTest
     }
 
     /// <summary>Puts the card in Reader1 and opens the view on it.</summary>
-    private void OpenOn(Guid patient, System.Xml.Linq.XElement card)
+    private void OpenOn(Guid patient, XElement card)
     {
         if (View != null)
             Dispose();
@@ -60,7 +61,7 @@ public class CardStateTests : ViewTest
         OpenOn(Guid.Empty, Card("DSN-900", "P-900", "Flo Stranger"));
         Assert.Equal(Resources.DataCardsUtilsView_OPContext_CardPatientDoesnotExist, Panel("patientInfoErase").InfoText);
 
-        System.Xml.Linq.XElement smartCard = Card(null, null, null);
+        XElement smartCard = Card(null, null, null);
         smartCard.SetAttributeValue("SmartCard", true);
         OpenOn(Guid.Empty, smartCard);
         Assert.Equal(Resources.DataCardsUtilsView_DSNNotFoundOnSmartCard, Panel("patientInfoPreview").InfoText);
@@ -97,7 +98,7 @@ public class CardStateTests : ViewTest
         Assert.False(Get<UltraTabPageControl>("tabPageDownloadCard").Enabled);
         Assert.Equal(string.Empty, Panel("patientInfoPreview").CardPatientName);
 
-        PutCard("Reader2", new System.Xml.Linq.XElement("Card"));
+        PutCard("Reader2", new XElement("Card"));
         View.RefreshView();
         Assert.Equal(string.Empty, View.InfoText);
         Assert.True(Get<UltraTabPageControl>("tabPageDownloadCard").Enabled);
@@ -116,7 +117,7 @@ public class CardStateTests : ViewTest
     [Fact]
     public void InitializeMakesTheBlankCardReadyAndFinishReturnsToTheList()
     {
-        PutCard("Reader2", new System.Xml.Linq.XElement("Card", new System.Xml.Linq.XAttribute("SmartCard", true)));
+        PutCard("Reader2", new XElement("Card", new XAttribute("SmartCard", true)));
         Open(Guid.Empty, DataCardUtilTabs.Initialize);
         PickTheBlankCard();
 
@@ -134,7 +135,7 @@ public class CardStateTests : ViewTest
     [Fact]
     public void InitializeOfACardTakenOutOffersRetryThenCancel()
     {
-        PutCard("Reader2", new System.Xml.Linq.XElement("Card"));
+        PutCard("Reader2", new XElement("Card"));
         Open(Guid.Empty, DataCardUtilTabs.Initialize);
         PickTheBlankCard();
         TakeCard("Reader2");
