@@ -13,8 +13,6 @@ using Xunit;
 
 public class CardActionTests : ViewTest
 {
-    private static readonly DataCardUtilTabs[] AllTabs = (DataCardUtilTabs[])Enum.GetValues(typeof(DataCardUtilTabs));
-
     private void OpenOn(Guid patient, XElement card, string tabPage)
     {
         PutCard("Reader1", card);
@@ -105,7 +103,7 @@ public class CardActionTests : ViewTest
         AnswerDialogs(DialogResult.No);
         Click("buttonErase");
 
-        Assert.Equal(1, DialogTitles.Count);
+        Assert.Single(DialogTitles);
         Assert.Equal(card, ReadCard("Reader1").ToString());
     }
 

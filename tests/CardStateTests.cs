@@ -11,8 +11,6 @@ using Xunit;
 
 public class CardStateTests : ViewTest
 {
-    private static readonly DataCardUtilTabs[] AllTabs = (DataCardUtilTabs[])Enum.GetValues(typeof(DataCardUtilTabs));
-
     [Fact]
     public void ACardPutInAndTakenOutWhileOpenChangesTheView()
     {

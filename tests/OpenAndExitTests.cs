@@ -49,7 +49,7 @@ public class OpenAndExitTests : ViewTest
         Process.Start("chmod", "+x " + viewer).WaitForExit();
         Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
 
-        Open(Smith, (DataCardUtilTabs[])Enum.GetValues(typeof(DataCardUtilTabs)));
+        Open(Smith, AllTabs);
         Dictionary<string, string> topics = new Dictionary<string, string>
         {
             { "tabPageInitialize", "Help.chm::/Data_Card_Utilities.htm#Initialize1" },

@@ -26,6 +26,7 @@ public abstract class ViewTest : IDisposable
     protected static readonly string PatientFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "patients.xml");
     protected static readonly Guid Smith = new Guid("11111111-1111-1111-1111-111111111111");
     protected static readonly Guid Jones = new Guid("22222222-2222-2222-2222-222222222222");
+    protected static readonly DataCardUtilTabs[] AllTabs = (DataCardUtilTabs[])Enum.GetValues(typeof(DataCardUtilTabs));
     protected static readonly Guid Serialless = new Guid("55555555-5555-5555-5555-555555555555");
 
     protected DataCardUtilsView View;
