@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Obtedex.EncoreBasic.DataCardUtilitiesViewInterface;
+using Obtedex.EncoreBasic.Infrastructure.DataContainers;
 using Obtedex.EncoreBasic.Infrastructure.Utilities;
 
 namespace Obtedex.EncoreBasic.DataCardUtilitiesView
@@ -17,8 +18,8 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
         [STAThread]
         public static void Main(string[] args)
         {
-            EventManager.DisplayInfoMessage += delegate(object sender, Infrastructure.DataContainers.InfoMessageEventArgs e) { Console.WriteLine(e.InfoMessageData.InfoText); };
-            EventManager.PatientCallOutDataChanged += delegate(object sender, Infrastructure.DataContainers.DisplayPatientEventArgs e) { Console.WriteLine("Refresh patient " + e.PatientGuid); };
+            EventManager.DisplayInfoMessage += delegate(object sender, InfoMessageEventArgs e) { Console.WriteLine(e.InfoMessageData.InfoText); };
+            EventManager.PatientCallOutDataChanged += delegate(object sender, DisplayPatientEventArgs e) { Console.WriteLine("Refresh patient " + e.PatientGuid); };
 
             Guid patientGuid = Guid.Empty;
             bool patientContext = args.Length > 0 && Guid.TryParse(args[0], out patientGuid);

@@ -142,7 +142,6 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public void EndInit()
         {
-            ShowTabs();
         }
 
         /// <summary>Rebuilds the tab strip from the visible tabs and shows the selected tab's page.</summary>
