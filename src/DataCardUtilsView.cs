@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
 using Obtedex.EncoreBasic.DataCardUtilitiesPresenter;
@@ -71,9 +70,9 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
             // Pending messages are processed before the controls are built.
             Application.DoEvents();
             InitializeComponent();
-            SetTabs(tabsToDisplay);
 
             _dataCardUtilsPresenter = new DataCardUtilsPresenter(this);
+            SetTabs(tabsToDisplay);
 
             // The MediaController object needs to be initialized. This object manages the interaction with
             // the SmarCard readers.
@@ -400,6 +399,10 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
             {
                 this.SetPatientInfoText(this.patientInfoDownload, Resources.DataCardsUtilsView_OPContext_CardPatientDoesnotExist, PatientInfoTextMessageType.Error);
             }
+            else
+            {
+                this.SetPatientInfoText(this.patientInfoDownload, string.Empty, PatientInfoTextMessageType.Empty);
+            }
         }
 
         /// <summary>
@@ -493,10 +496,10 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
                     else
                     {
                         // A card that belongs to exactly one local patient, outside patient
-                        // context, leaves the message text as it was before this update.
+                        // context, clears the message text.
                         if (dataCardPatientInfo.CardBelongsToLocalPatient)
                         {
-                            return;
+                            SetPatientInfoText(this.patientInfoPreview, string.Empty, PatientInfoTextMessageType.Empty);
                         }
                         else
                         {
@@ -573,9 +576,9 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
                     else
                     {
                         // A card that belongs to exactly one local patient, outside patient
-                        // context, leaves the previous message in place.
+                        // context, clears the previous message.
                         if (dataCardPatientInfo.CardBelongsToLocalPatient)
-                            return;
+                            SetPatientInfoText(this.patientInfoErase, string.Empty, PatientInfoTextMessageType.Empty);
                         else
                             SetPatientInfoText(this.patientInfoErase, Resources.DataCardsUtilsView_OPContext_CardPatientDoesnotExist, PatientInfoTextMessageType.Error);
                     }
@@ -1005,15 +1008,14 @@ namespace Obtedex.EncoreBasic.DataCardUtilitiesView
             this.gridAvailableReaders.DataBind();
         }
 
-        [SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId = "Obtedex.EncoreBasic.Infrastructure.Utilities.ViewUtilities.RemoveSpecialCharacters(System.String)")]
         private string GetDefaultFileName(TherapyReportType reportType)
         {
             string defaultFileName = string.Empty;
             string assessmentID = PatientName;
 
-            // The return value is discarded, so assessmentID keeps PatientName as it is. The file
-            // name is built from the unfiltered name, for example "<DetailedReport> Smith.pdf".
-            ViewUtilities.RemoveSpecialCharacters(assessmentID);
+            // The file name is built from the name without the characters a file name can't hold,
+            // for example "<DetailedReport> Smith.pdf".
+            assessmentID = ViewUtilities.RemoveSpecialCharacters(assessmentID);
             
             switch (reportType)
             {

@@ -181,7 +181,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        /// <summary>Shows the list's current rows; no row is active until the user picks one.</summary>
+        /// <summary>Shows the list's current rows, none before a list is bound; no row is active until the user picks one.</summary>
         public void DataBind()
         {
             binding = true;
@@ -189,7 +189,7 @@ namespace Infragistics.Win.UltraWinGrid
                 BackgroundColor = DisplayLayout.Appearance.BackColor;
             Rows.Clear();
             PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(dataSource);
-            foreach (object item in dataSource)
+            foreach (object item in dataSource ?? new object[0])
             {
                 DataGridViewRow row = Rows[Rows.Add()];
                 foreach (PropertyDescriptor property in properties)

@@ -120,7 +120,7 @@ namespace Infragistics.Win.UltraWinTabControl
             get { return SelectedTab; }
         }
 
-        /// <summary>Selecting a tab shows its page; the change is raised once the control is created.</summary>
+        /// <summary>Selecting a tab shows its page and raises the change.</summary>
         public UltraTab SelectedTab
         {
             get { return selectedTab; }
@@ -131,7 +131,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
                 selectedTab = value;
                 ShowTabs();
-                if (Created && SelectedTabChanged != null)
+                if (SelectedTabChanged != null)
                     SelectedTabChanged(this, new SelectedTabChangedEventArgs(value));
             }
         }

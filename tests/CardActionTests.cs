@@ -122,6 +122,7 @@ public class CardActionTests : ViewTest
     public void WriteMessagesPutsThePatientsMessagesOnTheCard()
     {
         OpenOn(Smith, Card("DSN-100", "P-100", "Ann Smith"), "tabPageWriteMessages");
+        Assert.Equal(DataCardUtilTabs.WriteMessages, View.CurrentSelectedTab);
         Click("buttonWriteMessages");
 
         Assert.Equal("<Messages DeleteAfterDelivery=\"true\">Bring the mask</Messages>", ReadCard("Reader1").Element("Messages").ToString());

@@ -24,6 +24,7 @@ public class OpenAndExitTests : ViewTest
         Open(Guid.Empty, DataCardUtilTabs.PreviewCard, DataCardUtilTabs.DownloadCard, DataCardUtilTabs.AssignCard);
         Assert.Equal(new[] { "tpAssignKey", "tpPreviewCard", "tpDownloadCard" }, VisibleTabKeys());
         Assert.Equal("tpDownloadCard", Get<UltraTabControl>("tabMain").SelectedTab.Key);
+        Assert.Equal(DataCardUtilTabs.DownloadCard, View.CurrentSelectedTab);
         Assert.True(Get<UltraTabPageControl>("tabPageDownloadCard").Visible);
         Assert.False(Get<UltraTabPageControl>("tabPagePreviewCard").Visible);
         Dispose();
