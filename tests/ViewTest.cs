@@ -72,9 +72,11 @@ public abstract class ViewTest : IDisposable
             records.Length == 0 ? null : new XElement("Therapy", records.Select(day => new XElement("Record", new XAttribute("Day", day)))));
     }
 
+    /// <summary>Puts the card in and lets the readers' watch see it, so that its event comes before the test goes on.</summary>
     protected static void PutCard(string reader, XElement card)
     {
         card.Save(Path.Combine(Media, reader, "card.xml"));
+        Pump(600);
     }
 
     protected static void TakeCard(string reader)
